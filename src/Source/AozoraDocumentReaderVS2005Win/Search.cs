@@ -48,7 +48,7 @@ namespace AozoraDocumentReader2005
         {
             InitializeComponent();
             this.ページ描画クラス = ページ描画クラス;
-            dgv検索結果.DataSource = "";
+            dgv検索結果.DataSource = null;
             this.ジャンプメソッド = ジャンプメソッド;
         }
 
@@ -104,7 +104,7 @@ namespace AozoraDocumentReader2005
                         検索リスト.Add(検索クラス);
                     }
 
-                    dgv検索結果.DataSource = "";
+                    dgv検索結果.DataSource = null;
                     dgv検索結果.DataSource = 検索リスト;
 
                     #region 見出し再設定
