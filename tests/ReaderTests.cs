@@ -77,7 +77,9 @@ namespace AozoraDocumentReader.Tests
                 押す(トラックバー, Keys.End);
                 Assert.Equal(全.Substring(1) + 全, ページ(リーダー));
 
+                // 隠したトラックバーはキーを受けない（受けるとその値へページを戻す）
                 選ぶ(リーダー, "tsmトラックバー");
+                Assert.False(トラックバー.Focused);
                 全 = "/" + ページ数(リーダー);
                 押す(リーダー, Keys.Home);
                 Assert.Equal("1" + 全, ページ(リーダー));

@@ -101,6 +101,15 @@ namespace AozoraDocumentReader2005
                 tsmトラックバー.Checked = value;
                 //トラックバーを表示する時はキー押下は無効にする
                 this.KeyPreview = !value;
+                //キーを受けるのは表示中のトラックバーか、このフォーム（隠したトラックバーに残さない）
+                if (value == true)
+                {
+                    tkbPage.Focus();
+                }
+                else
+                {
+                    this.Focus();
+                }
             }
         }
         public int トラックバーラージチェンジ
