@@ -49,6 +49,7 @@ namespace AozoraDocumentReader.Tests
             {
                 int 空の行数 = -1;
                 string[] ページ列 = null;
+                string[] 最後の段落 = null;
                 画面で<Search>(画面 =>
                 {
                     DataGridView 結果 = 部品<DataGridView>(画面, "dgv検索結果");
@@ -57,11 +58,13 @@ namespace AozoraDocumentReader.Tests
                     部品<TextBox>(画面, "txtSearch").Text = "小径";
                     部品<Button>(画面, "btnSearch").PerformClick();
                     ページ列 = 結果.Rows.Cast<DataGridViewRow>().Select(行 => 行.Cells[1].FormattedValue.ToString()).ToArray();
+                    最後の段落 = new[] { 結果.Rows[1].Cells[2].FormattedValue.ToString(), 結果.Rows[1].Cells[3].FormattedValue.ToString() };
                     呼ぶ(画面, "dgv検索結果_CellContentClick", 結果, new DataGridViewCellEventArgs(0, 1));
                 }, () => 選ぶ(リーダー, "tsm検索"));
                 Assert.Equal(0, 空の行数);
                 string 全 = ページ数(リーダー).ToString();
                 Assert.Equal(new[] { "1", 全 }, ページ列);
+                Assert.Equal(new[] { "　小径は川に沿って続", "　小径は川に沿って続いて" }, 最後の段落);
                 Assert.Equal(全 + "/" + 全, ページ(リーダー));
                 Assert.Equal("小径", string.Concat(描画ラベル(リーダー).Where(l => l.BackColor == Color.Yellow).Select(l => l.Text)));
             }

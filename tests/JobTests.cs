@@ -52,14 +52,24 @@ namespace AozoraDocumentReader.Tests
             string 既定 = Path.Combine(Application.StartupPath, "AozoraDocumentReaderDefault.xml");
             try
             {
-                using (Reader リーダー = 開く(見本()))
+                string 本 = 見本();
+                using (Reader リーダー = 開く(本))
                 {
                     選ぶ(リーダー, "tsm縦書き");
                     選ぶ(リーダー, "tsm設定適用");
+                    // 既定の後で本文のフォントだけを変えると、本の設定に残る
+                    Label 本文 = 部品<Label>(リーダー, "lblSeed");
+                    本文.Font = new Font(本文.Font.FontFamily, 20);
+                    リーダー.Close();
                 }
                 using (Reader リーダー = 開く(見本()))
                 {
                     Assert.False(リーダー.縦書き);
+                    Assert.NotEqual(20, 部品<Label>(リーダー, "lblSeed").Font.Size);
+                }
+                using (Reader リーダー = 開く(本))
+                {
+                    Assert.Equal(20, 部品<Label>(リーダー, "lblSeed").Font.Size);
                 }
             }
             finally

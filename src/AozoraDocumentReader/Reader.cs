@@ -607,7 +607,7 @@ namespace AozoraDocumentReader2005
                 基本設定.縦幅 = this.Height;
                 設定.設定保存元(設定ファイル名,
                     源文字位置,
-                    (デフォルトフォント設定 != lblSeed.Font && デフォルト太字フォント設定 != lblSeedBold.Font),
+                    (デフォルトフォント設定 != lblSeed.Font || デフォルト太字フォント設定 != lblSeedBold.Font),
                     (デフォルトルビフォント設定 != lblSeedRubi.Font),
                     (デフォルト左ルビフォント設定 != lblSeedRubiLeft.Font),
                     this, 基本設定, デフォルト基本設定, lblSeed, lblSeedBold, lblSeedRubi, lblSeedRubiLeft);
