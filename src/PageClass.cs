@@ -22,16 +22,16 @@ namespace AozoraDocumentReader2005
 
         public int マーク位置検索(out int 文字リスト位置)
         {
-            int retPage = 0;
+            int ページ番号 = 0;
             for (文字リスト位置 = 0; 文字リスト位置 < 文字リスト.Count; 文字リスト位置++)
             {
-                if (retPage < ページ数() - 1 && 文字リスト位置 >= 行[ページ行番号リスト[retPage + 1]])
+                if (ページ番号 < ページ数() - 1 && 文字リスト位置 >= 行[ページ行番号リスト[ページ番号 + 1]])
                 {
-                    retPage++;
+                    ページ番号++;
                 }
                 if (文字リスト[文字リスト位置].源文字セット有 && (段落クラス.源文字マークゲット(文字リスト[文字リスト位置].源文字セット位置)))
                 {
-                    return retPage;
+                    return ページ番号;
                 }
             }
             return 0;
@@ -39,8 +39,8 @@ namespace AozoraDocumentReader2005
 
         private int マーク位置検索()
         {
-            int retPage;
-            return マーク位置検索(out retPage);
+            int 文字リスト位置;
+            return マーク位置検索(out 文字リスト位置);
         }
 
         private void 整形処理(bool ルビ処理有, int 一文字ルビ数, int 行文字数, int 列文字数)
@@ -64,12 +64,12 @@ namespace AozoraDocumentReader2005
 
         public int 源文字位置計算()
         {
-            int ipos = 0;
-            while (!(文字リスト[行[ページ行番号リスト[ページ位置]] + ipos].源文字セット有))
+            int 先頭からの位置 = 0;
+            while (!(文字リスト[行[ページ行番号リスト[ページ位置]] + 先頭からの位置].源文字セット有))
             {
-                ipos++;
+                先頭からの位置++;
             }
-            return 文字リスト[行[ページ行番号リスト[ページ位置]] + ipos].源文字セット位置;
+            return 文字リスト[行[ページ行番号リスト[ページ位置]] + 先頭からの位置].源文字セット位置;
         }
 
         protected int 文字位置(int 行番号, int 列番号)
@@ -127,8 +127,7 @@ namespace AozoraDocumentReader2005
 
         public void ページ番号表示(int トラックバー位置, Label ページラベル)
         {
-            int val = トラックバー位置;
-            ページラベル.Text = (val + 1) + "/" + ページ数();
+            ページラベル.Text = (トラックバー位置 + 1) + "/" + ページ数();
         }
 
         public bool ファイル読み込み処理(string ファイル名)
@@ -138,8 +137,7 @@ namespace AozoraDocumentReader2005
 
         protected string ページ表示()
         {
-            int val = (ページ位置 + 1);
-            return val + "/" + ページ数();
+            return (ページ位置 + 1) + "/" + ページ数();
         }
 
         public void 次ページ()
