@@ -138,7 +138,7 @@ namespace AozoraDocumentReader2005
                     検索文字数 = 検索文字列.Length;
                     for (int k = 0; k < 検索文字列.Length; k++)
                     {
-                        if (検索文字列[k] >= 55296 && 検索文字列[k] <= 56319)
+                        if (char.IsHighSurrogate(検索文字列[k]))
                         {
                             検索文字数--;
                         }

@@ -182,16 +182,16 @@ namespace AozoraDocumentReader2005
                 for (int i = 0; i < 読み込み１行.Length; i++)
                 {
                     char 読み込み１文字 = '\0';
-                    string 二バイト文字 = null;
-                    int ユニコード = 読み込み１行[i];
-                    if (ユニコード >= 55296 && ユニコード <= 56319)
+                    string サロゲート文字 = null;
+                    char ユニコード = 読み込み１行[i];
+                    if (char.IsHighSurrogate(ユニコード))
                     {
                         // サロゲート文字の1文字を読み込む
-                        二バイト文字 = ((char)ユニコード).ToString() + 読み込み１行[++i].ToString();
+                        サロゲート文字 = ユニコード.ToString() + 読み込み１行[++i].ToString();
                     }
                     else
                     {
-                        読み込み１文字 = (char)ユニコード;
+                        読み込み１文字 = ユニコード;
                     }
                     #region 強調開始（強調開始するとここからルビが入る）
                     if (読み込み１文字 == '｜')
@@ -318,7 +318,7 @@ namespace AozoraDocumentReader2005
                         {
                             源文字セット 源文字セット = new 源文字セット();
 
-                            源文字セット.文字 = 二バイト文字 ?? 読み込み１文字.ToString();
+                            源文字セット.文字 = サロゲート文字 ?? 読み込み１文字.ToString();
                             源文字セット.ルビ = new List<char>();
 
                             源文字セット.ルビ開始 = false;
