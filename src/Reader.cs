@@ -245,11 +245,11 @@ namespace AozoraDocumentReader2005
             {
                 if (縦書き == true)
                 {
-                    return (int)(横有効幅 / 行差分);
+                    return 横有効幅 / 行差分;
                 }
                 else
                 {
-                    return (int)(縦有効幅 / 行差分);
+                    return 縦有効幅 / 行差分;
                 }
             }
         }
@@ -259,11 +259,11 @@ namespace AozoraDocumentReader2005
             {
                 if (縦書き == true)
                 {
-                    return (int)(縦有効幅 / 文字差分);
+                    return 縦有効幅 / 文字差分;
                 }
                 else
                 {
-                    return (int)(横有効幅 / 文字差分);
+                    return 横有効幅 / 文字差分;
                 }
             }
         }
@@ -522,9 +522,7 @@ namespace AozoraDocumentReader2005
         }
         private void Reader_MouseDown(object sender, MouseEventArgs e)
         {
-            int 横位置 = e.X;
-            int 縦位置 = e.Y;
-            ページ送り(横位置, 縦位置);
+            ページ送り(e.X, e.Y);
         }
         public void lbl_MouseDown(object sender, MouseEventArgs e)
         {
@@ -566,9 +564,7 @@ namespace AozoraDocumentReader2005
         }
         private void Reader_MouseMove(object sender, MouseEventArgs e)
         {
-            int 横位置 = e.X;
-            int 縦位置 = e.Y;
-            ページ送りカーソル(横位置, 縦位置);
+            ページ送りカーソル(e.X, e.Y);
         }
         public void lbl_MouseMove(object sender, MouseEventArgs e)
         {
