@@ -710,29 +710,29 @@ namespace AozoraDocumentReader2005
         {
             if (縦書き == true)
             {
-                string 拡大文字 = ((Label)sender).Text;
-                if (位置修正文字(拡大文字[0]) == true)
+                string 描画文字 = ((Label)sender).Text;
+                if (位置修正文字(描画文字[0]) == true)
                 {
                     Graphics g = e.Graphics;
                     e.Graphics.Clear(lblSeed.BackColor);
                     g.TranslateTransform(文字幅 / 2, -文字高さ / 2);
-                    g.DrawString(拡大文字, lblSeed.Font, Brushes.Black, 0, 0);
+                    g.DrawString(描画文字, lblSeed.Font, Brushes.Black, 0, 0);
                     return;
                 }
-                if (位置微修正文字(拡大文字[0]) == true)
+                if (位置微修正文字(描画文字[0]) == true)
                 {
                     Graphics g = e.Graphics;
                     e.Graphics.Clear(lblSeed.BackColor);
                     g.TranslateTransform(文字幅 / 6, -文字高さ / 6);
-                    g.DrawString(拡大文字, lblSeed.Font, Brushes.Black, 0, 0);
+                    g.DrawString(描画文字, lblSeed.Font, Brushes.Black, 0, 0);
                     return;
                 }
-                if (回転文字(拡大文字[0]) == true)
+                if (回転文字(描画文字[0]) == true)
                 {
                     Graphics g = e.Graphics;
                     e.Graphics.Clear(lblSeed.BackColor);
                     g.RotateTransform(90);
-                    g.DrawString(拡大文字, lblSeed.Font, Brushes.Black, -文字高さ / 4, -文字幅);
+                    g.DrawString(描画文字, lblSeed.Font, Brushes.Black, -文字高さ / 4, -文字幅);
                     return;
                 }
             }
@@ -741,29 +741,29 @@ namespace AozoraDocumentReader2005
         {
             if (縦書き == true)
             {
-                string 拡大文字 = ((Label)sender).Text;
-                if (位置修正文字(拡大文字[0]) == true)
+                string 描画文字 = ((Label)sender).Text;
+                if (位置修正文字(描画文字[0]) == true)
                 {
                     Graphics g = e.Graphics;
                     e.Graphics.Clear(lblSeedRubi.BackColor);
                     g.TranslateTransform(ルビ幅 / 2, -ルビ高さ / 2);
-                    g.DrawString(拡大文字, lblSeedRubi.Font, Brushes.Black, 0, 0);
+                    g.DrawString(描画文字, lblSeedRubi.Font, Brushes.Black, 0, 0);
                     return;
                 }
-                if (位置微修正文字(拡大文字[0]) == true)
+                if (位置微修正文字(描画文字[0]) == true)
                 {
                     Graphics g = e.Graphics;
                     e.Graphics.Clear(lblSeedRubi.BackColor);
                     g.TranslateTransform(ルビ幅 / 4, -ルビ高さ / 3);
-                    g.DrawString(拡大文字, lblSeedRubi.Font, Brushes.Black, 0, 0);
+                    g.DrawString(描画文字, lblSeedRubi.Font, Brushes.Black, 0, 0);
                     return;
                 }
-                if (回転文字(拡大文字[0]) == true)
+                if (回転文字(描画文字[0]) == true)
                 {
                     Graphics g = e.Graphics;
                     e.Graphics.Clear(lblSeedRubi.BackColor);
                     g.RotateTransform(90);
-                    g.DrawString(拡大文字, lblSeedRubi.Font, Brushes.Black, -ルビ高さ / 4, -ルビ幅 * 6 / 5);
+                    g.DrawString(描画文字, lblSeedRubi.Font, Brushes.Black, -ルビ高さ / 4, -ルビ幅 * 6 / 5);
                     return;
                 }
             }
