@@ -300,13 +300,13 @@ namespace AozoraDocumentReader2005
                                         読み込み１行[i + 3];
                             }
 
-                            int i2 = 読み込み１行.IndexOf('］', i);
+                            int 定型句終わり位置 = 読み込み１行.IndexOf('］', i);
                             if (初見)
                             {
-                                string 定型句 = 読み込み１行.Substring(i, i2 - i + 1);
+                                string 定型句 = 読み込み１行.Substring(i, 定型句終わり位置 - i + 1);
                                 定型句解析(源文字リスト[源文字リスト.Count - 1], 定型句);
                             }
-                            i = i2;
+                            i = 定型句終わり位置;
                         }
                     }
                     #endregion
