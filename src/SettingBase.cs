@@ -17,9 +17,10 @@ namespace AozoraDocumentReader2005
             try
             {
                 XmlSerializer f = new XmlSerializer(typeof(EverySettings));
-                FileStream fileStream = new FileStream(設定ファイル名, FileMode.Open);
-                fileSettings = (EverySettings)f.Deserialize(fileStream);
-                fileStream.Close();
+                using (FileStream fileStream = new FileStream(設定ファイル名, FileMode.Open))
+                {
+                    fileSettings = (EverySettings)f.Deserialize(fileStream);
+                }
 
                 源文字位置 = fileSettings.Position;
 
@@ -128,9 +129,10 @@ namespace AozoraDocumentReader2005
                     Directory.CreateDirectory(Path.GetDirectoryName(設定ファイル名));
                 }
 
-                FileStream fileStream = new FileStream(設定ファイル名, FileMode.Create);
-                f.Serialize(fileStream, fileSettings);
-                fileStream.Close();
+                using (FileStream fileStream = new FileStream(設定ファイル名, FileMode.Create))
+                {
+                    f.Serialize(fileStream, fileSettings);
+                }
             }
             catch (Exception e)
             {

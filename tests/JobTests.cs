@@ -140,6 +140,15 @@ namespace AozoraDocumentReader.Tests
                 Assert.Equal(20, 部品<Label>(リーダー, "lblSeed").Font.Size);
                 Assert.Equal(ページ表示, ページ(リーダー));
                 Assert.NotEqual("1", ページ表示.Split('/')[0]);
+
+                // 読めない設定ファイルは読んだ後に放され、保存で書き直せる
+                string 壊れた設定 = Path.ChangeExtension(本を書く(new[] { "壊れた本" }), ".xml");
+                File.WriteAllText(壊れた設定, "<EverySettings>");
+                SettingBase.Set 基本設定 = new SettingBase.Set();
+                int 源文字位置 = 0;
+                Label ラベル = new Label();
+                Assert.ThrowsAny<System.InvalidOperationException>(() => new SettingBase().設定読み込み(壊れた設定, リーダー, ref 基本設定, ref 源文字位置, ラベル, ラベル, ラベル, ラベル));
+                File.WriteAllText(壊れた設定, "");
             }
         }
     }
